@@ -198,7 +198,7 @@ public static class Levels
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
-		go.transform.position = new Vector3(x, y, z);
+		go.transform.localPosition = new Vector3(x, y, z);
 		if(materials.Length > 0)
 		{
 			Paint(go, materials);

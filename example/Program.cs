@@ -36,6 +36,7 @@ public class Shell
 			return;
 		}
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string rest = line.Substring(words[0].Length).Trim();
 		try
 		{
 			switch(words[0])
@@ -47,9 +48,9 @@ public class Shell
 					}
 					break;
 				case "click":
-					if(!Host.Press(words[1]))
+					if(!Host.Press(rest))
 					{
-						output.WriteLine("no active object " + words[1]);
+						output.WriteLine("no active object " + rest);
 						break;
 					}
 					Host.Frame();
@@ -61,28 +62,28 @@ public class Shell
 					Host.Frame();
 					break;
 				case "type":
-					Host.Type(line.Substring(4).Trim());
+					Host.Type(rest);
 					Host.Frame();
 					break;
 				case "drag":
-					Drag(words[1], float.Parse(words[2]), float.Parse(words[3]));
+					Drag(string.Join(" ", words, 1, words.Length - 3), float.Parse(words[words.Length - 2]), float.Parse(words[words.Length - 1]));
 					break;
 				case "level":
-					Application.LoadLevel(words[1]);
+					Application.LoadLevel(rest);
 					Host.Frame();
 					break;
 				case "show":
 					Show();
 					break;
 				case "inspect":
-					Inspect(words[1]);
+					Inspect(rest);
 					break;
 				default:
 					output.WriteLine("unknown command " + words[0]);
 					break;
 			}
 		}
-		catch(Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		catch(Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
 		{
 			output.WriteLine("cannot read " + line);
 		}

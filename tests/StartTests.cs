@@ -6,6 +6,17 @@ using Xunit;
 
 public class StartTests
 {
+	[Theory]
+	[InlineData("PuppetEdit")]
+	[InlineData("Theatre")]
+	[InlineData("MathQuizGame")]
+	public void EachLevelStartsAndRunsWithoutAnError(string level)
+	{
+		Play play = new Play(level);
+		Assert.Contains("level " + level, play.Run("frames 50", "show"));
+		Assert.Empty(Host.errors);
+	}
+
 	[Fact]
 	public void PlayGamesClientFactoryHandsOutADummyInTheEditorAndTheAndroidClientOnADevice()
 	{

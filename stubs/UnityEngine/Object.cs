@@ -219,7 +219,7 @@ namespace UnityEngine
 	{
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
-		internal Vector3 localPosition;
+		public Vector3 localPosition;
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 

@@ -425,7 +425,7 @@ public class Theatre : MonoBehaviour
 						File.Delete(myDataPath+animationName+".txt");
 						check = true;
 					}
-					if(GUI.Button(new Rect(Screen.width * .251f , Screen.height * .751f, Screen.width * .249f, Screen.height * .249f), "NO", mySkin.GetStyle("plainButton")))
+					if(GUI.Button(new Rect(Screen.width * .501f , Screen.height * .751f, Screen.width * .249f, Screen.height * .249f), "NO", mySkin.GetStyle("plainButton")))
 					{
 						check = false;
 						nameCheck = false;

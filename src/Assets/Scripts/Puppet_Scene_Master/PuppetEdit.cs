@@ -177,6 +177,24 @@ public class PuppetEdit : MonoBehaviour {
 	
 	private void OnGUI ()
 	{	
+		//page buttons, and back to the main page
+		if (curGui == "main") {
+			if (GUI.Button (new Rect (screenX, screenY, butX, butY), "HEAD")) {
+				curGui = "head";
+			}
+			if (GUI.Button (new Rect (screenX, screenY + butY, butX, butY), "UPPER BODY")) {
+				curGui = "upper body";
+			}
+			if (GUI.Button (new Rect (screenX, screenY + butY * 2, butX, butY), "LOWER BODY")) {
+				curGui = "lower body";
+			}
+			if (GUI.Button (new Rect (screenX, screenY + butY * 3, butX, butY), "SAVE")) {
+				SavePuppet ();
+			}
+		}
+		else if (GUI.Button (new Rect (Screen.width * 0.01f, screenY, butX, butY), "BACK")) {
+			curGui = "main";
+		}
 	
 		//Head Accessory Sliders
 		if (curGui == "headBut") {
