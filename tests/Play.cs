@@ -32,14 +32,14 @@ public class Play
 		return output.ToString();
 	}
 
-	//clicks the middle of the control drawn with that text, then runs a frame
+	//clicks the middle of the control drawn with that text or style, then runs a frame
 	public void Press(string text)
 	{
-		if(!Host.controls.Exists(c => c.text == text))
+		if(!Host.controls.Exists(c => c.text == text || c.style == text))
 		{
 			Run("frames 1");
 		}
-		Rect r = Host.controls.Find(c => c.text == text).rect;
+		Rect r = Host.controls.Find(c => c.text == text || c.style == text).rect;
 		Run("gui " + (r.x + r.width / 2) + " " + (r.y + r.height / 2), "frames 1");
 	}
 

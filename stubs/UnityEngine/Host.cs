@@ -51,7 +51,10 @@ namespace UnityEngine
 		//a clean start: no objects, prefs, input or errors
 		public static void Reset()
 		{
-			objects.Clear();
+			foreach(GameObject go in objects.ToArray())
+			{
+				Remove(go);
+			}
 			errors.Clear();
 			PlayerPrefs.DeleteAll();
 			Input.held = false;
@@ -150,8 +153,13 @@ namespace UnityEngine
 			Wake(go);
 		}
 
+		//its scripts get OnDisable as they go
 		internal static void Remove(GameObject go)
 		{
+			if(go.activeInHierarchy && !go.destroyed)
+			{
+				Send(go, "OnDisable");
+			}
 			go.destroyed = true;
 			objects.Remove(go);
 			foreach(Transform child in go.transform)
