@@ -33,27 +33,20 @@ public class PuppetEditTests
 	[Fact]
 	public void PageButtonsSwitchThePanelsAndMoveTheCamera()
 	{
-		play.Press("HEAD");
-		play.Run("frames 60");
-		Assert.Equal("head", Edit.curGui);
-		Assert.NotNull(GameObject.Find("headSelect panel"));
-		Assert.Null(GameObject.Find("puppetSelect panel"));
-		Assert.True(GameObject.Find("Main Camera").transform.position == new Vector3(1.69f, 5.6f, -1.96f));
-
-		play.Press("BACK");
-		play.Press("UPPER BODY");
-		play.Run("frames 60");
-		Assert.NotNull(GameObject.Find("shirtSelect panel"));
-		Assert.Null(GameObject.Find("headSelect panel"));
-		Assert.True(GameObject.Find("Main Camera").transform.position == new Vector3(0.6f, 3.06f, -2.29f));
-
-		play.Press("BACK");
-		play.Press("LOWER BODY");
-		play.Run("frames 60");
-		Assert.NotNull(GameObject.Find("pantsSelect panel"));
-		Assert.True(GameObject.Find("Main Camera").transform.position == new Vector3(0.71f, 0.356f, -3.71f));
-
-		play.Press("BACK");
+		var pages = new (string button, string panel, Vector3 camera)[] {
+			("HEAD", "headSelect", new Vector3(1.69f, 5.6f, -1.96f)),
+			("UPPER BODY", "shirtSelect", new Vector3(0.6f, 3.06f, -2.29f)),
+			("LOWER BODY", "pantsSelect", new Vector3(0.71f, 0.356f, -3.71f)) };
+		foreach(var page in pages)
+		{
+			play.Press(page.button);
+			play.Run("frames 60");
+			Assert.Equal(page.button.ToLower(), Edit.curGui);
+			Assert.Equal(new string[] { page.panel + " panel" }, new string[] { "puppetSelect", "headSelect", "shirtSelect", "pantsSelect" }
+				.Select(panel => GameObject.Find(panel + " panel")).Where(go => go != null).Select(go => go.name));
+			Assert.True(GameObject.Find("Main Camera").transform.position == page.camera);
+			play.Press("BACK");
+		}
 		play.Run("frames 80");
 		Assert.Equal("main", Edit.curGui);
 		Assert.NotNull(GameObject.Find("puppetSelect panel"));

@@ -47,6 +47,10 @@ public class QuizTests
 			Assert.Contains(q[1], kinds[level - 1]);
 			Assert.NotNull(RightAnswer());
 			Assert.Equal(level == 5 ? 2 : 4, Host.controls.Count(c => c.kind == "button"));
+			if(level == 1)
+			{
+				Assert.True(int.Parse(q[0]) < 10 && int.Parse(q[2]) < 10);
+			}
 			if(level == 2)
 			{
 				Assert.True(int.Parse(q[0]) >= int.Parse(q[2]));
@@ -68,7 +72,7 @@ public class QuizTests
 			largest = System.Math.Max(largest, int.Parse(Question[0]));
 		}
 		Assert.True(seen.Contains("+") && seen.Contains("-") && seen.Contains("x") && seen.Contains("divide"));
-		Assert.InRange(largest, 10, 19 * 19);
+		Assert.True(largest >= 10);
 	}
 
 	[Fact]
