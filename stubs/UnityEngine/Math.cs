@@ -106,11 +106,6 @@ namespace UnityEngine
 			return current + delta * (maxDistanceDelta / distance);
 		}
 
-		public override string ToString()
-		{
-			return ToString("F1");
-		}
-
 		public string ToString(string format)
 		{
 			return "(" + x.ToString(format) + ", " + y.ToString(format) + ", " + z.ToString(format) + ")";
