@@ -60,7 +60,7 @@ namespace UnityEngine
 		public static int height { get; set; } = 720;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
