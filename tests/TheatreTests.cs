@@ -148,11 +148,17 @@ public class TheatreTests
 	[Fact]
 	public void SaveWritesTheFramesUnderTheTypedNameAndAsksBeforeReplacing()
 	{
+		WriteAnimation("Dance", 1, 6f);
+		string file = Path.Combine(Animations, "Dance.txt");
 		play.Run("drag LeftHand -2 5", "click addFrame", "click save");
-		Assert.Contains("textfield 384 216 512 72 \"Animation1\"", play.Run("show"));
+		Assert.Contains("textfield 384 216 512 72 \"Animation2\"", play.Run("show"));
 		play.Run("type Dance");
 		play.Press("saveButton");
-		string file = Path.Combine(Animations, "Dance.txt");
+		Assert.Contains("\"Dance exists already. Would you like to replace it?\"", play.Run("show"));
+		play.Press("NO");
+		Assert.Equal("1", File.ReadLines(file).ElementAt(1));
+		play.Press("saveButton");
+		play.Press("YES");
 		Assert.Equal(new string[] { "Dance", "2" }, File.ReadLines(file).Take(2));
 		Assert.Contains("(-2.000, 5.000, 0.000)", File.ReadAllText(file));
 
@@ -161,9 +167,6 @@ public class TheatreTests
 		play.Run("type Dance");
 		play.Press("saveButton");
 		Assert.Contains("\"Dance exists already. Would you like to replace it?\"", play.Run("show"));
-		play.Press("NO");
-		Assert.Equal("2", File.ReadLines(file).ElementAt(1));
-		play.Press("saveButton");
 		play.Press("YES");
 		Assert.Equal("3", File.ReadLines(file).ElementAt(1));
 		Assert.Single(Directory.GetFiles(Animations));

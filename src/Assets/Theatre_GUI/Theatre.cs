@@ -46,7 +46,7 @@ public class Theatre : MonoBehaviour
 	
 	//Saving and Loading
 	private string myDataPath;
-	private bool check = true;
+	private bool check = false;
 	public GUISkin mySkin;
 	
 	public int framePlayNum;
