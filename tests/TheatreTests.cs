@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -23,6 +24,24 @@ public class TheatreTests
 		string frame = "(-2.000, " + leftHandY.ToString("F3") + ", 0.000)\n(1.500, 3.500, 0.000)\n(-0.600, 0.500, 0.000)\n"
 			+ "(0.600, 0.500, 0.000)\n(0.000, 4.000, 0.000)\n(0.000, 5.000, 0.000)\n10\n";
 		File.WriteAllText(Path.Combine(Animations, name + ".txt"), name + "\n" + frames + "\n" + string.Concat(Enumerable.Repeat(frame, frames)));
+	}
+
+	//runs the steps with a decimal comma and a dot between thousands, as on a German system
+	static void WithDecimalComma(Action steps)
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			steps();
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
@@ -158,7 +177,7 @@ public class TheatreTests
 		play.Press("NO");
 		Assert.Equal("1", File.ReadLines(file).ElementAt(1));
 		play.Press("saveButton");
-		play.Press("YES");
+		WithDecimalComma(() => play.Press("YES"));
 		Assert.Equal(new string[] { "Dance", "2" }, File.ReadLines(file).Take(2));
 		Assert.Contains("(-2.000, 5.000, 0.000)", File.ReadAllText(file));
 
@@ -190,7 +209,7 @@ public class TheatreTests
 		string second = Host.controls.Find(c => c.style == "blackText").text;
 		Assert.Equal(new string[] { "Jump", "Wave" }, new string[] { first, second }.OrderBy(n => n));
 
-		play.Press("loadButton");
+		WithDecimalComma(() => play.Press("loadButton"));
 		play.Run("frames 60");
 		Assert.False(Theatre.loading);
 		Assert.Equal(second == "Jump" ? 3 : 2, Theatre.allString.framePos.Count);
@@ -211,8 +230,14 @@ public class TheatreTests
 		Assert.Equal(1, Play.Script<TheatrePuppetAssign>("GUICamera").currentGo);
 		Assert.NotNull(Play.Part("pupH/frogHead(Clone)"));
 
+		//clam diggers show the skin below the knee
+		Play.Script<PuppetParts>("GUICamera").pants[1].name = "ClamDiggers";
+		PlayerPrefs.SetInt("Puppet3.pants", 1);
+		PlayerPrefs.SetInt("Puppet3.skin", 5);
 		play.Run("click puppet3", "frames 20");
 		Assert.NotNull(Play.Part("pupH/Head2(Clone)"));
+		Assert.Equal("skin 5", Play.Material("pupLLL/lowerLeft/sleeve", 2).name);
+		Assert.Equal("skin 5", Play.Material("pupLLR/lowerRight/sleeve", 2).name);
 		Assert.Empty(Host.errors);
 	}
 

@@ -23,6 +23,7 @@ namespace UnityEngine
 				}
 				return (Material[])sharedMaterials.Clone();
 			}
+			set { sharedMaterials = (Material[])value.Clone(); }
 		}
 
 		Material Own(int i)

@@ -456,9 +456,14 @@ public class TheatrePuppetAssign : MonoBehaviour
             pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.materials[1].color = thisColor;
 
 
-            pupLLL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.materials[2] = this.pupSkin[this.curSkin];
+            //materials hands back a copy, so the skin goes in and the copy goes back
+            Material[] legMaterials = pupLLL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.materials;
+            legMaterials[2] = this.pupSkin[this.curSkin];
+            pupLLL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.materials = legMaterials;
 
-            pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.materials[2] = this.pupSkin[this.curSkin];
+            legMaterials = pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.materials;
+            legMaterials[2] = this.pupSkin[this.curSkin];
+            pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.materials = legMaterials;
 
 
             //knee

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -472,23 +473,25 @@ public class Theatre : MonoBehaviour
 	void LoadFrames(string fileName)
 	{
 		FramesClear();
-		StreamReader tr = new StreamReader(myDataPath + fileName + ".txt"); //path name
-		animationName = tr.ReadLine();
-		int framesC = int.Parse(tr.ReadLine());
-		for(int i = 0; i < framesC; i++)
+		using(StreamReader tr = new StreamReader(myDataPath + fileName + ".txt")) //path name
 		{
-			lhString.framePos.Add(StringToVec3(tr.ReadLine()));
-			rhString.framePos.Add(StringToVec3(tr.ReadLine()));
-			lfString.framePos.Add(StringToVec3(tr.ReadLine()));
-			rfString.framePos.Add(StringToVec3(tr.ReadLine()));
-			torsoString.framePos.Add(StringToVec3(tr.ReadLine()));
-			allString.framePos.Add(StringToVec3(tr.ReadLine()));
-			allString.frameSpeed.Add(int.Parse(tr.ReadLine()));
+			animationName = tr.ReadLine();
+			int framesC = int.Parse(tr.ReadLine());
+			for(int i = 0; i < framesC; i++)
+			{
+				lhString.framePos.Add(StringToVec3(tr.ReadLine()));
+				rhString.framePos.Add(StringToVec3(tr.ReadLine()));
+				lfString.framePos.Add(StringToVec3(tr.ReadLine()));
+				rfString.framePos.Add(StringToVec3(tr.ReadLine()));
+				torsoString.framePos.Add(StringToVec3(tr.ReadLine()));
+				allString.framePos.Add(StringToVec3(tr.ReadLine()));
+				allString.frameSpeed.Add(int.Parse(tr.ReadLine()));
+			}
+			tr.Close();
 		}
-		tr.Close();
 		
 		frameNum = allString.framePos.Count;
-		frameSwitch = true;
+		frameSwitch = frameNum > 0;
 		loading = false;
 		
 	}
@@ -507,12 +510,12 @@ public class Theatre : MonoBehaviour
 		for (int i = 0; i < allString.framePos.Count; i++)
 		{
 			//write line
-			sr.WriteLine(""+lhString.framePos[i].ToString("F3"));
-			sr.WriteLine(""+rhString.framePos[i].ToString("F3"));
-			sr.WriteLine(""+lfString.framePos[i].ToString("F3"));
-			sr.WriteLine(""+rfString.framePos[i].ToString("F3"));
-			sr.WriteLine(""+torsoString.framePos[i].ToString("F3"));
-			sr.WriteLine(""+allString.framePos[i].ToString("F3"));
+			sr.WriteLine(""+Vec3ToString(lhString.framePos[i]));
+			sr.WriteLine(""+Vec3ToString(rhString.framePos[i]));
+			sr.WriteLine(""+Vec3ToString(lfString.framePos[i]));
+			sr.WriteLine(""+Vec3ToString(rfString.framePos[i]));
+			sr.WriteLine(""+Vec3ToString(torsoString.framePos[i]));
+			sr.WriteLine(""+Vec3ToString(allString.framePos[i]));
 			sr.WriteLine(""+allString.frameSpeed[i]);
 		}
 		sr.Close();
@@ -525,10 +528,16 @@ public class Theatre : MonoBehaviour
     {
         //Logic for when save/loading across levels
         string[] temp = rString.Substring(1, rString.Length - 2).Split(','); //splits array into values separated by commas
-        float x = float.Parse(temp[0]);
-        float y = float.Parse(temp[1]);
-        float z = float.Parse(temp[2]);
+        float x = float.Parse(temp[0], CultureInfo.InvariantCulture);
+        float y = float.Parse(temp[1], CultureInfo.InvariantCulture);
+        float z = float.Parse(temp[2], CultureInfo.InvariantCulture);
         Vector3 rValue = new Vector3(x, y, z);
         return rValue;
     }
+	
+	//as StringToVec3 reads it back, on every system
+	string Vec3ToString(Vector3 v)
+	{
+		return "(" + v.x.ToString("F3", CultureInfo.InvariantCulture) + ", " + v.y.ToString("F3", CultureInfo.InvariantCulture) + ", " + v.z.ToString("F3", CultureInfo.InvariantCulture) + ")";
+	}
 }

@@ -31,10 +31,10 @@ public class QuizGui : MonoBehaviour {
 	private int large;
 	private int small;
 
-	private float butStartX = Screen.width * 0.80f;
-	private float butStartY = Screen.height * 0.20f;
-	private float butWidth = Screen.width * (float)0.19;
-	private float butHeight = Screen.height * (float)0.1;
+	private float butStartX;
+	private float butStartY;
+	private float butWidth;
+	private float butHeight;
 	
 	public bool GameOver = false;
 	
@@ -43,6 +43,11 @@ public class QuizGui : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		wheel = gameObject.GetComponent("WheelOfDeath") as WheelOfDeath;
+		//the screen is asked here, as the engine refuses it while the component is made
+		butStartX = Screen.width * 0.80f;
+		butStartY = Screen.height * 0.20f;
+		butWidth = Screen.width * (float)0.19;
+		butHeight = Screen.height * (float)0.1;
 	}
 	
 	// Update is called once per frame
