@@ -282,12 +282,12 @@ public class TheatrePuppetAssign : MonoBehaviour
         puppet1.head = new Head(parts.heads[curHead]);
 
         //instantiate current head
-        GameObject goH2 = (GameObject)Instantiate(puppet1.head.headPrefab,
+        GameObject newHead = (GameObject)Instantiate(puppet1.head.headPrefab,
             pupH.transform.position,
             puppet1.head.headPrefab.transform.rotation);
 
         //attach to mount
-        goH2.transform.parent = pupH.transform;
+        newHead.transform.parent = pupH.transform;
 
         FaceTexture();
 
@@ -322,27 +322,27 @@ public class TheatrePuppetAssign : MonoBehaviour
         }
 
         //instantiate current shirt
-        GameObject goT = (GameObject)Instantiate(puppet1.shirt.shirtPrefab,
+        GameObject shirt = (GameObject)Instantiate(puppet1.shirt.shirtPrefab,
             pupT.transform.position,
             Quaternion.identity);
 
         //attach to mount
-        goT.transform.FindChild("torso").transform.parent = pupT.transform;
+        shirt.transform.FindChild("torso").transform.parent = pupT.transform;
 
-        goT.transform.position = pupUAR.transform.position;
-        goT.transform.FindChild("upperRight").transform.parent = pupUAR.transform;
+        shirt.transform.position = pupUAR.transform.position;
+        shirt.transform.FindChild("upperRight").transform.parent = pupUAR.transform;
 
-        goT.transform.position = pupUAL.transform.position;
-        goT.transform.FindChild("upperLeft").transform.parent = pupUAL.transform;
+        shirt.transform.position = pupUAL.transform.position;
+        shirt.transform.FindChild("upperLeft").transform.parent = pupUAL.transform;
             
 
-        goT.transform.position = pupLAL.transform.position;
-        goT.transform.FindChild("lowerLeft").transform.parent = pupLAL.transform;
+        shirt.transform.position = pupLAL.transform.position;
+        shirt.transform.FindChild("lowerLeft").transform.parent = pupLAL.transform;
 
-        goT.transform.position = pupLAR.transform.position;
-        goT.transform.FindChild("lowerRight").transform.parent = pupLAR.transform; 
+        shirt.transform.position = pupLAR.transform.position;
+        shirt.transform.FindChild("lowerRight").transform.parent = pupLAR.transform; 
 
-        Destroy(goT);
+        Destroy(shirt);
     }
 
     private void PantsInstantiate()
@@ -375,26 +375,26 @@ public class TheatrePuppetAssign : MonoBehaviour
 
 
         //instantiate current pants
-        GameObject goT = (GameObject)Instantiate(puppet1.pants.pantsPrefab,
+        GameObject pants = (GameObject)Instantiate(puppet1.pants.pantsPrefab,
             pupHip.transform.position,
             Quaternion.identity);
 
         //attach to mount
-        goT.transform.FindChild("hips").transform.parent = pupHip.transform;
+        pants.transform.FindChild("hips").transform.parent = pupHip.transform;
 
-        goT.transform.position = pupULL.transform.position;
-        goT.transform.FindChild("upperLeft").transform.parent = pupULL.transform;
+        pants.transform.position = pupULL.transform.position;
+        pants.transform.FindChild("upperLeft").transform.parent = pupULL.transform;
 
-        goT.transform.position = pupULR.transform.position;
-        goT.transform.FindChild("upperRight").transform.parent = pupULR.transform;
+        pants.transform.position = pupULR.transform.position;
+        pants.transform.FindChild("upperRight").transform.parent = pupULR.transform;
 
-        goT.transform.position = pupLLL.transform.position;
-        goT.transform.FindChild("lowerLeft").transform.parent = pupLLL.transform;
+        pants.transform.position = pupLLL.transform.position;
+        pants.transform.FindChild("lowerLeft").transform.parent = pupLLL.transform;
 
-        goT.transform.position = pupLLR.transform.position;
-        goT.transform.FindChild("lowerRight").transform.parent = pupLLR.transform;
+        pants.transform.position = pupLLR.transform.position;
+        pants.transform.FindChild("lowerRight").transform.parent = pupLLR.transform;
 
-        Destroy(goT);
+        Destroy(pants);
     }
 
     //updates the Face Texture
@@ -424,7 +424,7 @@ public class TheatrePuppetAssign : MonoBehaviour
     {
         Color32 thisColor = new Color32(pantsColRed, pantsColGreen, pantsColBlue, 1);
 
-        Material newMaterial = pupH.transform.renderer.material;
+        Material bodyMat = pupH.transform.renderer.material;
 
         //general hips color
         pupHip.transform.FindChild("hips").transform.FindChild("Sphere").transform.renderer.material.color = thisColor;
@@ -438,8 +438,8 @@ public class TheatrePuppetAssign : MonoBehaviour
             pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.material.color = thisColor;
 
             //knee
-            pupKL.transform.renderer.material = newMaterial;
-            pupKR.transform.renderer.material = newMaterial;
+            pupKL.transform.renderer.material = bodyMat;
+            pupKR.transform.renderer.material = bodyMat;
             pupKL.transform.renderer.material.color = thisColor;
             pupKR.transform.renderer.material.color = thisColor;
 
@@ -458,11 +458,11 @@ public class TheatrePuppetAssign : MonoBehaviour
 
             //materials hands back a copy, so the skin goes in and the copy goes back
             Material[] legMaterials = pupLLL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.materials;
-            legMaterials[2] = this.pupSkin[this.curSkin];
+            legMaterials[2] = pupSkin[curSkin];
             pupLLL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.materials = legMaterials;
 
             legMaterials = pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.materials;
-            legMaterials[2] = this.pupSkin[this.curSkin];
+            legMaterials[2] = pupSkin[curSkin];
             pupLLR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.materials = legMaterials;
 
 
@@ -518,8 +518,8 @@ public class TheatrePuppetAssign : MonoBehaviour
     void ShirtColor()
     {
 
-        //head is recolored for back and ear colors
-        Material newMaterial = pupH.transform.renderer.material;
+        //the head's material, for the elbows
+        Material bodyMat = pupH.transform.renderer.material;
 
         Color32 thisColor = new Color32(shirtColRed, shirtColGreen, shirtColBlue, 1);
 
@@ -533,9 +533,9 @@ public class TheatrePuppetAssign : MonoBehaviour
             pupShR.transform.renderer.material.color = thisColor;
             pupShL.transform.renderer.material.color = thisColor;
 
-            //ears
-            pupER.transform.renderer.material = newMaterial;
-            pupEL.transform.renderer.material = newMaterial;
+            //elbows
+            pupER.transform.renderer.material = bodyMat;
+            pupEL.transform.renderer.material = bodyMat;
             pupER.transform.renderer.material.color = thisColor;
             pupEL.transform.renderer.material.color = thisColor;
 
@@ -562,25 +562,25 @@ public class TheatrePuppetAssign : MonoBehaviour
             pupShL.transform.renderer.material.color = thisColor;
 
  
-            //ears
-            pupEL.transform.renderer.material = this.pupSkin[this.curSkin];
-            pupER.transform.renderer.material = this.pupSkin[this.curSkin];
+            //elbows
+            pupEL.transform.renderer.material = pupSkin[curSkin];
+            pupER.transform.renderer.material = pupSkin[curSkin];
 
 
             //sleeve part of upper arms
-            pupUAR.transform.FindChild("upperRight").transform.FindChild("sleeve").transform.renderer.materials[0] = this.pupSkin[this.curSkin];
+            pupUAR.transform.FindChild("upperRight").transform.FindChild("sleeve").transform.renderer.materials[0] = pupSkin[curSkin];
             pupUAR.transform.FindChild("upperRight").transform.FindChild("sleeve").transform.renderer.materials[1].color = thisColor;
             pupUAR.transform.FindChild("upperRight").transform.FindChild("sleeve").transform.renderer.materials[2].color = thisColor;
-            pupUAL.transform.FindChild("upperLeft").transform.FindChild("sleeve").transform.renderer.materials[0] = this.pupSkin[this.curSkin];
+            pupUAL.transform.FindChild("upperLeft").transform.FindChild("sleeve").transform.renderer.materials[0] = pupSkin[curSkin];
             pupUAL.transform.FindChild("upperLeft").transform.FindChild("sleeve").transform.renderer.materials[1].color = thisColor;
             pupUAL.transform.FindChild("upperLeft").transform.FindChild("sleeve").transform.renderer.materials[2].color = thisColor;
 
-            //lower Arms
-            pupUAR.transform.FindChild("upperRight").transform.FindChild("sleeve").transform.renderer.material = this.pupSkin[this.curSkin];
-            pupUAL.transform.FindChild("upperLeft").transform.FindChild("sleeve").transform.renderer.material = this.pupSkin[this.curSkin];
+            //upper and lower arms
+            pupUAR.transform.FindChild("upperRight").transform.FindChild("sleeve").transform.renderer.material = pupSkin[curSkin];
+            pupUAL.transform.FindChild("upperLeft").transform.FindChild("sleeve").transform.renderer.material = pupSkin[curSkin];
 
-            pupLAR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.material = this.pupSkin[this.curSkin];
-            pupLAL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.material = this.pupSkin[this.curSkin];
+            pupLAR.transform.FindChild("lowerRight").transform.FindChild("sleeve").transform.renderer.material = pupSkin[curSkin];
+            pupLAL.transform.FindChild("lowerLeft").transform.FindChild("sleeve").transform.renderer.material = pupSkin[curSkin];
         } 
 
         //neck rim
@@ -600,18 +600,18 @@ public class TheatrePuppetAssign : MonoBehaviour
     void ShoeColor()
     {
 
-      Color32 thisColor = new Color32(shoeColRed, shoeColGreen, shoeColBlue, 255);
-      Color32 thisColor2 = new Color32(lacesColRed, lacesColGreen, lacesColBlue, 255);
+      Color32 shoeColor = new Color32(shoeColRed, shoeColGreen, shoeColBlue, 255);
+      Color32 lacesColor = new Color32(lacesColRed, lacesColGreen, lacesColBlue, 255);
 
       Transform pupSL = pupFL.transform.FindChild("Shoe").transform.FindChild("theShoe").transform;
       Transform pupSR = pupFR.transform.FindChild("Shoe").transform.FindChild("theShoe").transform;
 
-      pupSR.transform.renderer.material.color = thisColor;
+      pupSR.transform.renderer.material.color = shoeColor;
 
-      pupSL.transform.renderer.material.color = thisColor;
+      pupSL.transform.renderer.material.color = shoeColor;
 
-      pupSL.transform.FindChild("laces").transform.renderer.material.color = thisColor2;
+      pupSL.transform.FindChild("laces").transform.renderer.material.color = lacesColor;
 
-      pupSR.transform.FindChild("laces").transform.renderer.material.color = thisColor2;
+      pupSR.transform.FindChild("laces").transform.renderer.material.color = lacesColor;
     }
 }
