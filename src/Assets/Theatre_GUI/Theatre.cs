@@ -510,12 +510,12 @@ public class Theatre : MonoBehaviour
 		for (int i = 0; i < allString.framePos.Count; i++)
 		{
 			//write line
-			sr.WriteLine(""+Vec3ToString(lhString.framePos[i]));
-			sr.WriteLine(""+Vec3ToString(rhString.framePos[i]));
-			sr.WriteLine(""+Vec3ToString(lfString.framePos[i]));
-			sr.WriteLine(""+Vec3ToString(rfString.framePos[i]));
-			sr.WriteLine(""+Vec3ToString(torsoString.framePos[i]));
-			sr.WriteLine(""+Vec3ToString(allString.framePos[i]));
+			sr.WriteLine(Vec3ToString(lhString.framePos[i]));
+			sr.WriteLine(Vec3ToString(rhString.framePos[i]));
+			sr.WriteLine(Vec3ToString(lfString.framePos[i]));
+			sr.WriteLine(Vec3ToString(rfString.framePos[i]));
+			sr.WriteLine(Vec3ToString(torsoString.framePos[i]));
+			sr.WriteLine(Vec3ToString(allString.framePos[i]));
 			sr.WriteLine(""+allString.frameSpeed[i]);
 		}
 		sr.Close();

@@ -46,8 +46,8 @@ public class QuizGui : MonoBehaviour {
 		//the screen is asked here, as the engine refuses it while the component is made
 		butStartX = Screen.width * 0.80f;
 		butStartY = Screen.height * 0.20f;
-		butWidth = Screen.width * (float)0.19;
-		butHeight = Screen.height * (float)0.1;
+		butWidth = Screen.width * 0.19f;
+		butHeight = Screen.height * 0.1f;
 	}
 	
 	// Update is called once per frame

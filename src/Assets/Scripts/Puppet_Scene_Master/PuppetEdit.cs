@@ -287,7 +287,6 @@ public class PuppetEdit : MonoBehaviour {
 					}
 	
 					int offset = 10;
-					int offset2 = 10;
 	
 					Rect boxRect = new Rect (screenX + butWidth * x, butY + butHeight * y, butWidth + offset/2, butHeight + offset/2);
 					Rect butRect = new Rect (screenX + butWidth * x + butWidth * 0.08f, butY + butHeight * y + butHeight * 0.1f, butWidth * 0.87f, butHeight * 0.83f);
@@ -835,13 +834,13 @@ public class PuppetEdit : MonoBehaviour {
 	private void HeadAccessoryCol ()
 	{	
 		
-		GameObject.Find("headMount").transform.FindChild("" + parts.headAccessories[curAcc].name + "").gameObject.SetActive(true);
+		GameObject.Find("headMount").transform.FindChild(parts.headAccessories[curAcc].name).gameObject.SetActive(true);
 		
 		//receiving inputs (RGB values for Color32, which Color uses in later line) and has 1 alpha at the end
 		Color32 accCol = new Color32(accessoryColRed, accessoryColGreen, accessoryColBlue, 1);
 		
 		//gets access to the Material on current headMount's child, sets the material's color for current headMount's child
-		GameObject.Find("headMount").transform.FindChild(""+ parts.headAccessories[curAcc].name +"").transform.renderer.material.color = accCol;
+		GameObject.Find("headMount").transform.FindChild(parts.headAccessories[curAcc].name).transform.renderer.material.color = accCol;
 	}
 	
 	private void PantsColor ()
